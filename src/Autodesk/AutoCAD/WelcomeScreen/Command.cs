@@ -13,6 +13,7 @@ namespace Autodesk.AutoCAD.WelcomeScreen
 {
     public class Command
     {
+        [CommandMethod("WELCOMESCREEN")]
         public static void ShowWelcomeScreen()
         {          
             // Each call builds a new window, so repeated calls can open several at once.
