@@ -13,8 +13,8 @@ namespace Autodesk.AutoCAD.WelcomeScreen
         private ucContent _parent;
         string description;
         string vidName;
-        int plaheigth;
-        int plawidth;               
+        int playerHeight;
+        int playerWidth;               
         private string descriptionImage;
         
 
@@ -53,14 +53,14 @@ namespace Autodesk.AutoCAD.WelcomeScreen
       
         public int PlayerHeight
         {
-            get { return plaheigth; }
-            set { plaheigth = value; }
+            get { return playerHeight; }
+            set { playerHeight = value; }
         }
 
         public int PlayerWidth
         {
-            get { return plawidth; }
-            set { plawidth = value; }
+            get { return playerWidth; }
+            set { playerWidth = value; }
         }
 
         public string VidName
@@ -103,7 +103,7 @@ namespace Autodesk.AutoCAD.WelcomeScreen
 
             // In a 32-bit process the video plays in the shared player window at this item's own
             // size.
-            WelComeScreenPlayer.ShowPlayerWindow(vidName, plaheigth, plawidth);
+            WelComeScreenPlayer.ShowPlayerWindow(vidName, playerHeight, playerWidth);
                 
                 
         }

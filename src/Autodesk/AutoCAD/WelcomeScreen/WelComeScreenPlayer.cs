@@ -7,7 +7,7 @@ namespace Autodesk.AutoCAD.WelcomeScreen
     {
         private static PlayerWindow m_playerWnd;
 
-        public static void ShowPlayerWindow(string vidName, int plaheigth, int plawidth)
+        public static void ShowPlayerWindow(string vidName, int playerHeight, int playerWidth)
         {
             // One player window is reused; the Closed handler clears it, because a closed WPF
             // window cannot be shown again.
@@ -23,8 +23,8 @@ namespace Autodesk.AutoCAD.WelcomeScreen
                 // else throws here.
                 m_playerWnd.player.Navigate(new Uri(vidName));
                 // The browser is sized, and the window fits around it through SizeToContent.
-                m_playerWnd.player.Height = plaheigth;
-                m_playerWnd.player.Width = plawidth;
+                m_playerWnd.player.Height = playerHeight;
+                m_playerWnd.player.Width = playerWidth;
                 m_playerWnd.Show();
                 m_playerWnd.Activate();
             }
