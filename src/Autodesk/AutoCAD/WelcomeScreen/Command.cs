@@ -17,9 +17,9 @@ namespace Autodesk.AutoCAD.WelcomeScreen
         public static void ShowWelcomeScreen()
         {          
             // Each call builds a new window, so repeated calls can open several at once.
-            MainWindow paletteSet = new MainWindow();
+            MainWindow welcomeWindow = new MainWindow();
             // Shown modeless so the drawing editor stays usable while the welcome window is open.
-            cadapp.ShowModelessWindow(paletteSet);
+            cadapp.ShowModelessWindow(welcomeWindow);
         }
     }
 }
