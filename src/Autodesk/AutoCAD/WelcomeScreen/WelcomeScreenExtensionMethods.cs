@@ -25,9 +25,7 @@ namespace Autodesk.AutoCAD.WelcomeScreen
         {
             // The indexer returns null for a missing key and searches only this dictionary and its
             // merged dictionaries, not parent elements.
-            object resStr = dic[strResName];
-
-            return resStr;
+            return dic[strResName];
         }
 
         //
