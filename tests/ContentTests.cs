@@ -11,7 +11,7 @@ namespace AcWelcomeScreen.Tests
         // The resource name that the ucContent constructor gives.
         private const string DataResource = "Autodesk.AutoCAD.WelcomeScreen.Data.WelcomeScreenData.xml";
 
-        // Job 4: the shipped data file fills the items and the window's properties.
+        // The shipped data file fills the items and the window's properties.
         [Fact]
         public void ProviderReadsTheShippedDataFile()
         {
@@ -52,7 +52,7 @@ namespace AcWelcomeScreen.Tests
             Assert.Empty(data.WindowProperties.LinkToolTip);
         }
 
-        // Jobs 4, 6 and 7: every file that the data names, and error.htm, ships beside the plug-in.
+        // Every file that the data names, and error.htm, ships beside the plug-in.
         [Fact]
         public void EveryFileTheDataNamesResolvesBesideThePlugin()
         {

@@ -6,7 +6,7 @@ namespace AcWelcomeScreen.Tests
 {
     public class HostTests
     {
-        // Job 1 and 2: the stand-in host finds in the built plug-in what the real host looks for.
+        // The stand-in host finds in the built plug-in what the real host looks for.
         [Fact]
         public void HostFindsTheApplicationAndTheWelcomeScreenCommand()
         {
